@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class QuitButton : MonoBehaviour {
+	void OnMouseUp()
+	{
+		Application.Quit();
+	}
+}
