@@ -18,6 +18,7 @@ public class UnlockTextButton : MonoBehaviour {
 		if(keyLength <= 0)
 		{
 			KeyField.KeyText = FallbackKey;
+			keyLength = KeyField.KeyText.ToCharArray().Length;
 		}
 		if((TextArea.InputText.Length % 2) != 0)
 		{

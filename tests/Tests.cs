@@ -199,6 +199,15 @@ public class Tests
 		Assert.Equal("k", scene.Key.KeyText);
 
 		Assert.Equal("Hello!", Decode(Opened(), withKey));
+
+		// A fallback of several characters: the fields then hold it, and the other button must read it alike.
+		scene = Opened();
+		scene.Encode.FallbackKey = scene.Decode.FallbackKey = "key";
+		Assert.Equal("Hello!", Decode(scene, Encode(scene, "", "Hello!")));
+		var encoded = Encode(Opened(), "key", "Hello!");
+		scene = Opened();
+		scene.Decode.FallbackKey = "key";
+		Assert.Equal("Hello!", Decode(scene, encoded));
 	}
 
 	[Fact]
