@@ -126,13 +126,13 @@ public class 显示关于帮助信息 : MonoBehaviour
 			}
 
 			// 调用窗体
-			窗体.窗体大小位置信息 = GUI.Window(窗体.ID, 窗体.窗体大小位置信息, FunctionWindowEquipment, 窗体.GUI_Content, 窗体.窗体样式);
+			窗体.窗体大小位置信息 = GUI.Window(窗体.ID, 窗体.窗体大小位置信息, DrawWindow, 窗体.GUI_Content, 窗体.窗体样式);
 
 		}
 	}
 
 	// 窗体流程
-	void FunctionWindowEquipment(int windowID)
+	void DrawWindow(int windowID)
 	{
 		/* 实体 */
 		// 读取按钮
