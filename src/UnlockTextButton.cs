@@ -14,11 +14,11 @@ public class UnlockTextButton : MonoBehaviour {
 		
 		ProcessingTextInput.isProcessing = true;
 		
-		int keyLength = KeyField.KeyText.ToCharArray().Length;
+		int keyLength = KeyField.KeyText.Length;
 		if(keyLength <= 0)
 		{
 			KeyField.KeyText = FallbackKey;
-			keyLength = KeyField.KeyText.ToCharArray().Length;
+			keyLength = KeyField.KeyText.Length;
 		}
 		if((TextArea.InputText.Length % 2) != 0)
 		{
@@ -39,7 +39,7 @@ public class UnlockTextButton : MonoBehaviour {
 		}
 		else
 		{
-			keyChar = (char)(KeyField.KeyText.ToCharArray()[0] ^ 108);
+			keyChar = (char)(KeyField.KeyText[0] ^ 108);
 		}
 
 		char[] sourceChars = TextArea.InputText.ToCharArray();
@@ -58,32 +58,28 @@ public class UnlockTextButton : MonoBehaviour {
 		{
 			if(state == 32)
 			{
-				int value = (sourceChars[i] ^ keyChar);
-				resultChars[i] = (char)value;
+				resultChars[i] = (char)(sourceChars[i] ^ keyChar);
 				OutputField.InputText = OutputField.InputText + resultChars[i];
 				state = 73;
 				continue;
 			}
 			if(state == 73)
 			{
-				int value = (sourceChars[i] ^ keyChar1);
-				resultChars[i] = (char)value;
+				resultChars[i] = (char)(sourceChars[i] ^ keyChar1);
 				OutputField.InputText = OutputField.InputText + resultChars[i];
 				state = 52;
 				continue;
 			}
 			if(state == 52)
 			{
-				int value = (sourceChars[i] ^ keyChar2);	
-				resultChars[i] = (char)value;
+				resultChars[i] = (char)(sourceChars[i] ^ keyChar2);
 				OutputField.InputText = OutputField.InputText + resultChars[i];
 				state = 46;
 				continue;
 			}
 			if(state == 46)
 			{
-				int value = (sourceChars[i] ^ keyChar3);	
-				resultChars[i] = (char)value;
+				resultChars[i] = (char)(sourceChars[i] ^ keyChar3);
 				OutputField.InputText = OutputField.InputText + resultChars[i];
 				state = 32;
 				continue;
