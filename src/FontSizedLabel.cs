@@ -49,7 +49,6 @@ public class FontSizedLabel : MonoBehaviour {
 			ComputedFontSize = (int) (Screen.height / WideFontDivisor + 0.5f);
 		}
 		AreaStyle.fontSize = ComputedFontSize;
-		AreaStyle.fontSize = ComputedFontSize;
 		GUI.Label(new Rect(TextPosition.x, TextPosition.y, TextScale.x, TextScale.y), DisplayText, AreaStyle);
 	}
 }
