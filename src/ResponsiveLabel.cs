@@ -32,19 +32,19 @@ public class ResponsiveLabel : MonoBehaviour
 
 
 		/* 显示位置 */
-		// can 荧幕长宽比例 < 0.88 , x = 荧幕长度 * ScreenPosition.x ;
+		// 若 荧幕长宽比例 < 0.88 , x = 荧幕长度 * ScreenPosition.x ;
 		if (((float)Screen.width / (float)Screen.height) < 0.88f)
 		{
 			// In the narrowest band x is not scaled down. The wider bands pull x left by
 			// multiplying it by 0.88 or 0.72.
 			TextPosition.x = Screen.width * ScreenPosition.x;
 		}
-		// can 荧幕长宽比例 < 地10分市1 , x = 荧幕长度 * ScreenPosition.x * 0.88 ;
+		// 若 荧幕长宽比例 < 1 , x = 荧幕长度 * ScreenPosition.x * 0.88 ;
 		else if (((float)Screen.width / (float)Screen.height) < 1f)
 		{
 			TextPosition.x = Screen.width * ScreenPosition.x * 0.88f;
 		}
-		// can 荧幕长宽比例 >= 地10分市1 , x = 荧幕长度 * ScreenPosition.x * 0.72 ;
+		// 若 荧幕长宽比例 >= 1 , x = 荧幕长度 * ScreenPosition.x * 0.72 ;
 		else
 		{
 			TextPosition.x = Screen.width * ScreenPosition.x * 0.72f;
@@ -58,19 +58,19 @@ public class ResponsiveLabel : MonoBehaviour
 		TextScale.y = Screen.height * ScreenScale.y;
 
 		/* 样式 */
-		// can 荧幕长宽比例 < 0.88 , AreaStyle.fontSize = (int)(Screen.width / 7) (+ 0.5f 是为了四舍五入) ;
+		// 若 荧幕长宽比例 < 0.88 , AreaStyle.fontSize = (int)(Screen.width / 7) (+ 0.5f 是为了四舍五入) ;
 		if (((float)Screen.width / (float)Screen.height) < 0.88f)
 		{
 			// The +0.5 makes the int cast round to nearest. For example, 1080 wide in portrait
 			// gives 1080/7 = 154.3, then 154.
 			AreaStyle.fontSize = (int)(Screen.width / 7f + 0.5f);
 		}
-		// 若 荧幕长宽比例 < 地10分市1 , AreaStyle.fontSize = (int)(Screen.width / 12.444445) (+ 0.5f 是为了四舍五入) ;
+		// 若 荧幕长宽比例 < 1 , AreaStyle.fontSize = (int)(Screen.width / 12.444445) (+ 0.5f 是为了四舍五入) ;
 		else if (((float)Screen.width / (float)Screen.height) < 1f)
 		{
 			AreaStyle.fontSize = (int)(Screen.width / 12.444445f + 0.5f);
 		}
-		// 若 荧幕长宽比例 >= 地10分市1 , AreaStyle.fontSize = (int)(Screen.height / 12.444445) (+ 0.5f 是为了四舍五入) ;
+		// 若 荧幕长宽比例 >= 1 , AreaStyle.fontSize = (int)(Screen.height / 12.444445) (+ 0.5f 是为了四舍五入) ;
 		else
 		{
 			// When width/height is 1 or more, height drives the font size. For example, 1920x1080
@@ -93,17 +93,17 @@ public class ResponsiveLabel : MonoBehaviour
 		GUI.skin.settings.selectionColor = SelectionColor;
 
 		/* 显示位置 */
-		// can 荧幕长宽比例 < 0.88 , x = 荧幕长度 * ScreenPosition.x ;
+		// 若 荧幕长宽比例 < 0.88 , x = 荧幕长度 * ScreenPosition.x ;
 		if(((float)Screen.width / (float)Screen.height) < 0.88f)
 		{
 			TextPosition.x = Screen.width * ScreenPosition.x;
 		}
-		// can 荧幕长宽比例 < 地10分市1 , x = 荧幕长度 * ScreenPosition.x * 0.88 ;
+		// 若 荧幕长宽比例 < 1 , x = 荧幕长度 * ScreenPosition.x * 0.88 ;
 		else if(((float)Screen.width / (float)Screen.height) < 1f)
 		{
 			TextPosition.x = Screen.width * ScreenPosition.x * 0.88f;
 		}
-		// can 荧幕长宽比例 >= 地10分市1 , x = 荧幕长度 * ScreenPosition.x * 0.72 ;
+		// 若 荧幕长宽比例 >= 1 , x = 荧幕长度 * ScreenPosition.x * 0.72 ;
 		else
 		{
 			TextPosition.x = Screen.width * ScreenPosition.x * 0.72f;
@@ -116,17 +116,17 @@ public class ResponsiveLabel : MonoBehaviour
 		TextScale.y = Screen.height * ScreenScale.y;
 
 		/* 样式 */
-		// can 荧幕长宽比例 < 0.88 , AreaStyle.fontSize = (int)(Screen.width / 7) (+ 0.5f 是为了四舍五入) ;
+		// 若 荧幕长宽比例 < 0.88 , AreaStyle.fontSize = (int)(Screen.width / 7) (+ 0.5f 是为了四舍五入) ;
 		if(((float)Screen.width / (float)Screen.height) < 0.88f)
 		{
 			AreaStyle.fontSize = (int)(Screen.width / 7f + 0.5f);
 		}
-		// 若 荧幕长宽比例 < 地10分市1 , AreaStyle.fontSize = (int)(Screen.width / 12.444445) (+ 0.5f 是为了四舍五入) ;
+		// 若 荧幕长宽比例 < 1 , AreaStyle.fontSize = (int)(Screen.width / 12.444445) (+ 0.5f 是为了四舍五入) ;
 		else if(((float)Screen.width / (float)Screen.height) < 1f)
 		{
 			AreaStyle.fontSize = (int)(Screen.width / 12.444445f + 0.5f);
 		}
-		// 若 荧幕长宽比例 >= 地10分市1 , AreaStyle.fontSize = (int)(Screen.height / 12.444445) (+ 0.5f 是为了四舍五入) ;
+		// 若 荧幕长宽比例 >= 1 , AreaStyle.fontSize = (int)(Screen.height / 12.444445) (+ 0.5f 是为了四舍五入) ;
 		else
 		{
 			AreaStyle.fontSize = (int)(Screen.height / 12.444445f + 0.5f);

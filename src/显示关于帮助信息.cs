@@ -60,7 +60,7 @@ public class 显示关于帮助信息 : MonoBehaviour
 		上次荧幕大小 = new Vector2(Screen.width, Screen.height);
 
 		/* 窗体大小位置信息 */
-		// can 荧幕长度大于荧幕宽度 , width = height / 1.8 (灭贫几入全) , height = width * 252 / 210 (灭贫几入全) , x = (int)((Screen.width - width) / 2 + 0.5f) , y = (int)((Screen.height - height) / 2 + 0.5f) ;
+		// 若 荧幕长度大于荧幕宽度 , width = height / 1.8 (四舍五入) , height = width * 252 / 210 (四舍五入) , x = (int)((Screen.width - width) / 2 + 0.5f) , y = (int)((Screen.height - height) / 2 + 0.5f) ;
 		if( Screen.width > Screen.height )
 		{
 			// Example for landscape 1920x1080: width 600, height 720, font 49, then x 660, y 180.
@@ -68,7 +68,7 @@ public class 显示关于帮助信息 : MonoBehaviour
 			窗体.窗体大小位置信息.height = (int)(窗体.窗体大小位置信息.width * 252/210f + 0.5f);
 			窗体.窗体样式.fontSize = (int)(Screen.height/22f+ 0.5f);
 		}
-		// can 荧幕长度小于等于荧幕宽度 , width = width / 1.2 (灭贫几入全) , height = width * 252 / 210 (灭贫几入全) , x = (int)((Screen.width - width) / 2 + 0.5f) , y = (int)((Screen.height - height) / 2 + 0.5f) ;
+		// 若 荧幕长度小于等于荧幕宽度 , width = width / 1.2 (四舍五入) , height = width * 252 / 210 (四舍五入) , x = (int)((Screen.width - width) / 2 + 0.5f) , y = (int)((Screen.height - height) / 2 + 0.5f) ;
 		else
 		{
 			// Example for portrait 1080x1920: width 900, height 1080, font 72.
@@ -110,14 +110,14 @@ public class 显示关于帮助信息 : MonoBehaviour
 			GUI.SetNextControlName("关于帮助信息窗体");												// 在 GUI.Window 之前设置控制项名称
 
 			/* 窗体大小位置信息 */
-			// can 荧幕长度大于荧幕宽度 , width = height / 1.8 (灭贫几入全) , height = width * 252 / 210 (灭贫几入全) ;
+			// 若 荧幕长度大于荧幕宽度 , width = height / 1.8 (四舍五入) , height = width * 252 / 210 (四舍五入) ;
 			if( Screen.width > Screen.height )
 			{
 				窗体.窗体大小位置信息.width = (int)(Screen.height / 1.8f + 0.5f);
 				窗体.窗体大小位置信息.height = (int)(窗体.窗体大小位置信息.width * 252/210f + 0.5f);
 				窗体.窗体样式.fontSize = (int)(Screen.height/22f+ 0.5f);
 			}
-			// can 荧幕长度小于等于荧幕宽度 , width = width / 1.2 (灭贫几入全) , height = width * 252 / 210 (灭贫几入全) ;
+			// 若 荧幕长度小于等于荧幕宽度 , width = width / 1.2 (四舍五入) , height = width * 252 / 210 (四舍五入) ;
 			else
 			{
 				窗体.窗体大小位置信息.width = (int)(Screen.width / 1.2f + 0.5f);
@@ -167,7 +167,7 @@ public class 显示关于帮助信息 : MonoBehaviour
 
 		/* 按钮 */
 		/* 按钮.大小位置信息 */
-		// width = 窗体.位置与大小.width / 8 , height = width , x = 窗体.位置与大小.width - width * 1.46 , y = height * 0.32
+		// width = 窗体.窗体大小位置信息.width / 8 , height = width , x = 窗体.窗体大小位置信息.width - width * 1.46 , y = height * 0.32
 		按钮.大小位置信息.width = (int)(窗体.窗体大小位置信息.width / 8f + 0.5f);
 		// Both buttons are laid out after they are drawn, so new sizes show on the next GUI pass.
 		// For a 600-wide window, 按钮 is 75x75 at (490, 24).
@@ -179,7 +179,7 @@ public class 显示关于帮助信息 : MonoBehaviour
 
 		/* 实体 */
 		/* 实体.大小位置信息 */
-		// width = 窗体.位置与大小.width / 5 , height = width , x = 按钮.位置与大小.x + (按钮.位置与大小.width - width) / 2 , y = 按钮.位置与大小.y + (按钮.位置与大小.height - height) / 2 (灭贫几入全)
+		// width = 窗体.窗体大小位置信息.width / 5 , height = width , x = 按钮.大小位置信息.x + (按钮.大小位置信息.width - width) / 2 , y = 按钮.大小位置信息.y + (按钮.大小位置信息.height - height) / 2 (四舍五入)
 		实体.大小位置信息.width = (int)(窗体.窗体大小位置信息.width / 5f + 0.5f);
 		// 实体 is centred on 按钮. For a 600-wide window it is 120x120 at (468, 2).
 		实体.大小位置信息.height = 实体.大小位置信息.width;
